@@ -1,7 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using MichyPrima.ManilaDotNetSDK;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 using fr.talvatec.transit.utils;
 using System.Collections.Generic;
 

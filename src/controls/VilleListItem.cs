@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using MichyPrima.ManilaDotNetSDK;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 using fr.talvatec.transit.utils;
 using System.Threading;
 

@@ -737,6 +737,7 @@ namespace fr.talvatec.transit.forms
 			// topPanel
 			// 
 			this.topPanel.Controls.Add(this.Header);
+			this.topPanel.Controls.Add(this.btnExit);
 			this.topPanel.Dock = DockStyle.Top;
 			this.topPanel.Location = new Point(0, 0);
 			this.topPanel.Name = "topPanel";

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using fr.talvatec.transit;
 using fr.talvatec.transit.utils;
 using fr.talvatec.transit.controls;
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 using System.IO;
 using System.Xml;
 using System.ComponentModel;

@@ -87,6 +87,7 @@ namespace fr.talvatec.transit.utils
     /// Field order and types form the native layout passed to NLedSetDevice; reordering them
     /// changes what the device reads.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
     class NLED_SETTINGS_INFO
     {
         public uint LedNum;		// Which LED brightness you want to modified.
@@ -98,6 +99,7 @@ namespace fr.talvatec.transit.utils
         public int MetaCycleOff;	// How many blink cycles to wait before repeating when MetaCycleOn has been run out.
     }
 
+    [StructLayout(LayoutKind.Sequential)]
     class NLED_COUNT_INFO
     {
         public int cLeds;	// Number of LEDs installed on the system.

@@ -38,7 +38,7 @@ namespace fr.talvatec.transit.utils {
                 bmpLight = new Bitmap(width, height);
                 bmpLightGfx = Graphics.FromImage(bmpLight);
                 // FromArgb(int) reads the top byte as alpha. This literal leaves that byte at
-                // zero, so the colour's alpha is 0.
+                // zero, so GlossFill makes the colour opaque.
                 Color color = Color.FromArgb(0xB3BE5A);
                 GlossFill(bmpLightGfx, color, width, height);
             }
@@ -162,6 +162,7 @@ namespace fr.talvatec.transit.utils {
         /// row is left unpainted.
         /// </summary>
         public static void GlossFill(Graphics g, Color color, int width, int height) {
+            color = Color.FromArgb(255, color);
             Color brighterColor = GetBrighterColor(color);
             GradientFill.Fill(
                 g,

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using fr.talvatec.transit.enums;
 using fr.talvatec.transit.controls;
 
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 
 namespace fr.talvatec.transit.utils
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 using fr.talvatec.transit.enums;
 
 namespace fr.talvatec.transit.utils
