@@ -130,7 +130,7 @@ namespace fr.talvatec.transit.forms
 		public void LoadConfiguration()
 		{
 			// The file lives next to the executable, so settings follow the application folder.
-			string assemPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string assemPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string configPath = Path.Combine(assemPath, "settings.xml");
 			
 			// If file does not exist, ignore all configuration
@@ -254,7 +254,7 @@ namespace fr.talvatec.transit.forms
 		
 		public void SaveConfiguration()
 		{
-			string assemPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string assemPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string configPath = Path.Combine(assemPath, "settings.xml");
 			
 			// Stop follow-up timer for saving
