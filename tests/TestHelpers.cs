@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -22,6 +24,36 @@ namespace fr.talvatec.transit.tests
         public static void Call(object owner, string name, params object[] args)
         {
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Runs action while answering each message box it opens; returns their texts.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(DialogResult answer, Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                    {
+                        texts.Add(Field<string>(form, "msgbox_text"));
+                        form.DialogResult = answer;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return texts;
         }
 
         public static void WaitFor(Func<bool> condition)

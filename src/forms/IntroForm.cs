@@ -257,7 +257,7 @@ namespace fr.talvatec.transit.forms
 			string assemPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string configPath = Path.Combine(assemPath, "settings.xml");
 			
-			// Stop follow-up timer for saving
+			// Stop follow-up timer for saving; it starts again at the end while trains are followed
 			TimerSuivi.Enabled = false;
 			
 			XmlTextWriter w = new XmlTextWriter(configPath, null);
@@ -350,6 +350,7 @@ namespace fr.talvatec.transit.forms
 
             w.Flush();
             w.Close();
+            TimerSuivi.Enabled = suivis.Count > 0;
 		}
 		
 		void MenuQuit_Click(object sender, EventArgs e)
