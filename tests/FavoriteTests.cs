@@ -13,7 +13,7 @@ namespace fr.talvatec.transit.tests
         /// <summary>
         /// Taps a station row as the picker shows it and waits for its board.
         /// </summary>
-        public static void OpenBoard(MainForm form, string name, string id, bool arrival)
+        static void OpenBoard(MainForm form, string name, string id, bool arrival)
         {
             form.Show();
             GareListItem gare = new GareListItem { Text = name, Gare = id, DftArrivee = arrival };
