@@ -13,8 +13,6 @@ namespace fr.talvatec.transit.tests
 {
     public class HomeScreenTests
     {
-        static readonly string SettingsPath = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "settings.xml");
-
         [Fact]
         public void HomeScreenShowsItsButtonsInAGrid()
         {

@@ -9,8 +9,6 @@ namespace fr.talvatec.transit.tests
 {
     public class SettingsTests
     {
-        static readonly string SettingsPath = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "settings.xml");
-
         [Fact]
         public void SettingsFileKeepsFavouritesFollowUpsAndOptions()
         {

@@ -16,6 +16,9 @@ namespace fr.talvatec.transit.tests
     /// </summary>
     static class TestHelpers
     {
+        public static readonly string SettingsPath = System.IO.Path.Combine(
+            System.IO.Path.GetDirectoryName(typeof(Program).Assembly.Location), "settings.xml");
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
