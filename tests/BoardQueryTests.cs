@@ -14,7 +14,7 @@ namespace fr.talvatec.transit.tests
     {
         class Answer
         {
-            public string Header, Error;
+            public string Error;
             public bool HideInput;
             public ParsingResult Results;
             public ResultType Type;
@@ -26,7 +26,7 @@ namespace fr.talvatec.transit.tests
             InputProcessor processor = new InputProcessor();
             processor.Query = query;
             processor.OnProcessingDone += (p, header, hide, error, results, type) =>
-                answer = new Answer { Header = header, HideInput = hide, Error = error, Results = results, Type = type };
+                answer = new Answer { HideInput = hide, Error = error, Results = results, Type = type };
             processor.validateInput();
             return answer;
         }

@@ -46,11 +46,6 @@ namespace fr.talvatec.transit.stubs
             new Thread(Accept) { IsBackground = true }.Start();
         }
 
-        public void Stop()
-        {
-            listener.Stop();
-        }
-
         private void Accept()
         {
             try
@@ -187,22 +182,24 @@ namespace fr.talvatec.transit.stubs
 
         private static string Villes(List<string[]> data, string prefix)
         {
-            StringBuilder sb = new StringBuilder("<form>\n<select name=\"villedepart\" class=\"default\">\n");
-            foreach (string[] v in data.Where(r => r[0] == "ville" && r.Length >= 3
-                && r[2].StartsWith(prefix, StringComparison.CurrentCultureIgnoreCase)))
-                sb.Append("<option value=\"").Append(Encode(v[1])).Append("\">").Append(Encode(v[2])).Append("</option>\n");
-            sb.Append("</select>\n</form>\n");
-            return Html(sb.ToString());
+            return Select("villedepart", data.Where(r => r[0] == "ville" && r.Length >= 3
+                && r[2].StartsWith(prefix, StringComparison.CurrentCultureIgnoreCase)));
         }
 
         private static string Gares(List<string[]> data, string ville)
         {
             List<string[]> gares = data.Where(r => r[0] == "gare" && r.Length >= 4 && r[3] == ville).ToList();
-            if (gares.Count == 0)
-                return null;
-            StringBuilder sb = new StringBuilder("<form action=\"/infotrafic/ddg/prochainstrainstransilien/\">\n<select name=\"garedepart\" class=\"default\">\n");
-            foreach (string[] g in gares)
-                sb.Append("<option value=\"").Append(Encode(g[1])).Append("\">").Append(Encode(g[2])).Append("</option>\n");
+            return gares.Count == 0 ? null : Select("garedepart", gares);
+        }
+
+        /// <summary>
+        /// A list to choose from: one option per row, its id in field 1 and its name in field 2.
+        /// </summary>
+        private static string Select(string name, IEnumerable<string[]> rows)
+        {
+            StringBuilder sb = new StringBuilder("<form>\n<select name=\"" + name + "\" class=\"default\">\n");
+            foreach (string[] r in rows)
+                sb.Append("<option value=\"").Append(Encode(r[1])).Append("\">").Append(Encode(r[2])).Append("</option>\n");
             sb.Append("</select>\n</form>\n");
             return Html(sb.ToString());
         }

@@ -29,13 +29,11 @@ namespace Microsoft.WindowsCE.Forms
 
         public bool Visible
         {
-            get { return window != null && window.Visible; }
+            get { return window != null; }
             set
             {
                 if (value && window == null)
                     Show();
-                else if (!value && window != null)
-                    window.Hide();
             }
         }
 
