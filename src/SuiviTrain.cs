@@ -23,7 +23,7 @@ namespace fr.talvatec.transit
         public SuiviResult periodicCheck()
         {
             WebRequest req = WebRequest.Create(Query);
-            WebResponse resp;
+            WebResponse resp = null;
             StreamReader sr;
             string src;
             try
@@ -37,7 +37,9 @@ namespace fr.talvatec.transit
             catch (System.Net.WebException)
             {
                 // Only a WebException is reported as Echec; any other exception reaches the
-                // caller.
+                // caller. A response already open is closed with its stream.
+                if (resp != null)
+                    resp.Close();
                 return SuiviResult.Echec;
             }
 
@@ -70,8 +72,8 @@ namespace fr.talvatec.transit
                         else if (Retard != retard)
                         {
                             // A delay field starting with "Arr" means the train has arrived, not
-                            // that its delay changed.
-                            if(retard.StartsWith("Arr"))
+                            // that its delay changed; a delay gone (null) is a change too.
+                            if(retard != null && retard.StartsWith("Arr"))
                                 ret = SuiviResult.TrainArrive;
                             else
                                 ret = SuiviResult.RetardDifferent;

@@ -66,5 +66,28 @@ namespace fr.talvatec.transit.tests
             Assert.Equal(0, list.Count);
             favorites.Hide();
         }
+
+        [Fact]
+        public void FavouriteTakesTheDirectionOfTheCachedBoardOnScreen()
+        {
+            TestServices.Start();
+            Program.fIntro.favorites.Clear();
+            MainForm form = Program.fMain;
+            OpenBoard(form, "Le Mans", "LMS", false);
+            KListControl board = Field<KListControl>(form, "KListControl1");
+            board[0].OnMouseUp(0, 0, true);
+            WaitFor(() => board.Enabled && board[1] is ResultListItem && ((ResultListItem)board[1]).Text == "Paris Montparnasse");
+            board[0].OnMouseUp(0, 0, true);
+            Assert.Equal("Nantes", ((ResultListItem)board[1]).Text);
+
+            AnswerMessageBoxes(DialogResult.OK, () => Call(form, "btnFavorite_Click", null, EventArgs.Empty));
+            Favorite fav = Assert.Single(Program.fIntro.favorites);
+            Assert.Equal(Program.UrlPathTrainsDepart + "gare=LMS", fav.Query);
+            Assert.True(fav.Depart);
+            Program.fIntro.favorites.Clear();
+            Call(form, "MenuReset_Click", null, EventArgs.Empty);
+            WaitFor(() => board.Enabled);
+            form.Hide();
+        }
     }
 }

@@ -74,6 +74,21 @@ namespace fr.talvatec.transit.tests
         }
 
         [Fact]
+        public void TimeCellGivesItsDelayWhenItHasOne()
+        {
+            ResultListItem late = new ResultListItem();
+            late.Content.AddRange(new[] { "Nantes", "Train n°8822", "14h06 - retard 10 min", "Voie 1" });
+            late.initFields();
+            Assert.Equal(new[] { "Nantes", "14h06", "RETARD 10 MIN", "Voie 1" }, new[] { late.Text, late.Temps, late.Retard, late.Quai });
+
+            ResultListItem unknown = new ResultListItem();
+            unknown.Content.AddRange(new[] { "Nantes", "Train n°8822", "retard indéterminé", "Voie 1" });
+            unknown.initFields();
+            Assert.Equal(new[] { "retard indéterminé", null }, new[] { unknown.Temps, unknown.Retard });
+            Assert.Empty(unknown.Content);
+        }
+
+        [Fact]
         public void ParseTrainKeepsTheFollowedTrainOnly()
         {
             ParsingResult found = ParsingModule.ParseTrain(TrainsPage, "Train n°8822", "q");

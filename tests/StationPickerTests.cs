@@ -67,5 +67,28 @@ namespace fr.talvatec.transit.tests
             Assert.Equal(all, Rows(list));
             form.Hide();
         }
+
+        [Fact]
+        public void EachPickerOpensTheBoardOfItsOwnDirection()
+        {
+            TestServices.Start();
+            KListControl list = null;
+            foreach (MainForm form in new[] { Program.fMain, Program.fArrivees })
+            {
+                form.Show();
+                list = Field<KListControl>(form, "KListControl1");
+                Call(form, "MenuReset_Click", null, System.EventArgs.Empty);
+                WaitFor(() => list.Count > 0 && list.Enabled);
+                form.Hide();
+            }
+            Program.fMain.Show();
+            list = Field<KListControl>(Program.fMain, "KListControl1");
+            Enumerable.Range(0, list.Count).Select(i => list[i]).OfType<GareListItem>().First(g => g.Text == "Le Mans").OnMouseUp(0, 0, true);
+            WaitFor(() => Field<GlossButton>(Program.fMain, "btnFavorite").Visible && list.Enabled);
+            Assert.Equal("Nantes", ((ResultListItem)list[1]).Text);
+            Call(Program.fMain, "MenuReset_Click", null, System.EventArgs.Empty);
+            WaitFor(() => list.Enabled);
+            Program.fMain.Hide();
+        }
     }
 }

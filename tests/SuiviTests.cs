@@ -77,6 +77,10 @@ namespace fr.talvatec.transit.tests
             Assert.Equal(SuiviResult.RetardDifferent, train.periodicCheck());
             Assert.Equal("Retard 5 min", train.Retard);
 
+            SetTrain("dep;LMS;8822;14h06;Nantes;;4");
+            Assert.Equal(SuiviResult.RetardDifferent, train.periodicCheck());
+            Assert.Null(train.Retard);
+
             SetTrain("dep;LMS;8822;14h06;Nantes;Arrivé;4");
             Assert.Equal(SuiviResult.TrainArrive, train.periodicCheck());
 
@@ -93,22 +97,24 @@ namespace fr.talvatec.transit.tests
             TestServices.Start();
             List<Notification> shown = Field<List<Notification>>(Program.fIntro, "notifications");
             Program.fIntro.suivis.Clear();
-            Program.fIntro.followUpTrain(Followed());
+            Program.fIntro.followUpTrain(new SuiviTrain(Query, "Nantes", "Train n°8822", "Voie 1", "Retard 5 min", "14h06"));
+            Call(Program.fIntro, "executeSuivi");
+            Assert.Equal("Le train n°8822 n'affiche plus de retard.", Notification(shown.Single()));
             SetTrain("dep;LMS;8822;14h06;Nantes;Arrivé;1");
             Call(Program.fIntro, "executeSuivi");
-            Assert.Equal("Le train n°8822 est arrivé à quai.", Notification(shown.Single()));
+            Assert.Equal("Le train n°8822 est arrivé à quai.", Notification(shown.Last()));
             Assert.Empty(Program.fIntro.suivis);
 
             Program.fIntro.followUpTrain(Followed());
             TestServices.Unreachable();
             Call(Program.fIntro, "executeSuivi");
             Call(Program.fIntro, "executeSuivi");
-            Assert.Single(shown);
+            Assert.Equal(2, shown.Count);
             Call(Program.fIntro, "executeSuivi");
             Assert.True(shown.Last().Critical);
             Assert.Contains("échoué par trois fois", shown.Last().Text);
             Call(Program.fIntro, "executeSuivi");
-            Assert.Equal(2, shown.Count);
+            Assert.Equal(3, shown.Count);
 
             foreach (Notification n in shown.ToList())
                 Program.fIntro.NotificationTrain_ResponseSubmitted(n, new ResponseSubmittedEventArgs());

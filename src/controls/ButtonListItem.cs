@@ -76,7 +76,8 @@ namespace fr.talvatec.transit.controls
             int yOffset = (int)(bounds.Y + (bounds.Height / 2) - (size.Height / 2));
 
             g.DrawImage(GraphicUtils.GetManilaFill(bounds.Width, bounds.Height), bounds.X, bounds.Y);
-            g.DrawString(s, f, new SolidBrush(Color.Black), xOffset, yOffset);
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                g.DrawString(s, f, brush, xOffset, yOffset);
         }
 
         public int YIndex { get; set; }

@@ -154,13 +154,15 @@ namespace fr.talvatec.transit.controls
                 int x = (int) (this.Width/2 - tdim.Width/2);
                 int y = (int) (this.Height/2 - tdim.Height/2);
                 e.Graphics.DrawIcon(Icon, this.Width/2 - Icon.Width/2, this.Height/2 - Icon.Height/2);
-                e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), x, y);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    e.Graphics.DrawString(this.Text, this.Font, brush, x, y);
             }
             else
             {
                 int x = (int)(this.Width / 2 - tdim.Width / 2);
                 int y = (int)(this.Height / 2 - tdim.Height / 2);
-                e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), x, y);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    e.Graphics.DrawString(this.Text, this.Font, brush, x, y);
             }
         }
 

@@ -162,7 +162,8 @@ namespace fr.talvatec.transit.controls
                 Quai = Content[3].Trim();
 
                 // A time holding "retard" is "time - delay"; split on '-' keeps the first part as
-                // time and the second, upper-cased, as Retard. Without a '-' splitted[1] throws.
+                // time and the second, upper-cased, as Retard. Without a '-' the whole text stays
+                // in Temps.
                 if (Temps.Contains("retard"))
                 {
                     Temps = Temps.Replace("<span style=\"color:#FF0000;\">", "");
@@ -170,7 +171,8 @@ namespace fr.talvatec.transit.controls
 
                     String[] splitted = Temps.Split('-');
                     Temps = splitted[0].Trim();
-                    Retard = splitted[1].Trim().Replace("h  minutes","h").ToUpper();
+                    if (splitted.Length > 1)
+                        Retard = splitted[1].Trim().Replace("h  minutes","h").ToUpper();
                 }
 
                 // Cells are cleared once parsed so a second call leaves the fields untouched.

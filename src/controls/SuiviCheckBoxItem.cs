@@ -17,7 +17,7 @@ namespace fr.talvatec.transit.controls {
             MainText = " " + suivi.Ville;
 
             // A null Retard, or one starting with "Arr", gets the normal icon. A text starting
-            // with "Arr" still gets a second line, but not the red style.
+            // with "Arr" still gets a second line and the taller row, but not the red style.
             if (suivi.Retard == null || suivi.Retard.StartsWith("Arr")) {
                 if (Program.LargeScreen) {
                     Image = Resources.Time_64;
@@ -29,8 +29,10 @@ namespace fr.talvatec.transit.controls {
                 SecondaryText = " " + suivi.Train + " / " +
                     suivi.Heure + " / " +
                     suivi.Quai;
-                if (suivi.Retard != null)
+                if (suivi.Retard != null) {
                     SecondaryText += "\n " + suivi.Retard;
+                    Height += Height / 4;
+                }
             } else {
                 // The red rows are 25% taller than the normal ones (100 vs 80, and 50 vs 40), to
                 // fit the extra Retard line.

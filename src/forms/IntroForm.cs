@@ -59,7 +59,12 @@ namespace fr.talvatec.transit.forms
 		
 		public void stopFollowingUpTrain(SuiviTrain suivi)
 		{
-			// The timer is disabled once nothing is followed, so no empty checks are run.
+			// The timer is disabled once nothing is followed, so no empty checks are run. The
+			// check thread hands this to the form's thread, which owns the timer.
+			if(this.InvokeRequired) {
+				this.BeginInvoke(new Action<SuiviTrain>(stopFollowingUpTrain), new object[]{suivi});
+				return;
+			}
 			suivis.Remove(suivi);
 			if(suivis.Count == 0)
 				TimerSuivi.Enabled = false;
@@ -139,7 +144,8 @@ namespace fr.talvatec.transit.forms
 				SaveConfiguration();
 				return;
 			}
-			XmlReader r = new XmlTextReader(configPath);
+			// The file is read whole first, so a parse error leaves no handle open on it.
+			XmlReader r = new XmlTextReader(new StringReader(File.ReadAllText(configPath)));
 			while (r.Read())
 			{
 				if (r.NodeType == XmlNodeType.Element)
@@ -413,7 +419,10 @@ namespace fr.talvatec.transit.forms
 						PopupNotification("Le t"+st.Train.Substring(1) + " est annoncé <b>" + st.Quai + "</b>", false, true);
 						break;
 					case SuiviResult.RetardDifferent:
-						PopupNotification("Le t"+st.Train.Substring(1) + " affiche un <b>" + st.Retard.ToLower() + "</b>", false, true);
+						if(st.Retard == null)
+							PopupNotification("Le t"+st.Train.Substring(1) + " n'affiche plus de retard.", false, true);
+						else
+							PopupNotification("Le t"+st.Train.Substring(1) + " affiche un <b>" + st.Retard.ToLower() + "</b>", false, true);
 						break;
 					case SuiviResult.TrainArrive:
 						PopupNotification("Le t"+st.Train.Substring(1) + " est arrivé à quai.", false, true);

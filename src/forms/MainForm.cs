@@ -30,10 +30,10 @@ namespace fr.talvatec.transit.forms
         List<IKListItem> resultsArrivee;
 
         /// <summary>
-        /// Static, so the embedded station XML is parsed once and shared by every instance of the
-        /// form; the same item objects are re-added to the list on each filter pass.
+        /// The embedded station XML is parsed once for each form, since its items carry the form's
+        /// direction; the same item objects are re-added to the list on each filter pass.
         /// </summary>
-        static List<GareListItem> gares = null;
+        List<GareListItem> gares = null;
 
         private string lastGare;
         private string lastVille;
@@ -127,9 +127,10 @@ namespace fr.talvatec.transit.forms
             }
             else
             {
-                // The new processor is kept even when the cache is used, so Refresh and the
-                // favourite button use the arrival query.
+                // The new processor and direction are kept even when the cache is used, so Refresh
+                // and the favourite button use the arrival query.
                 lastQuery = input; 
+                modeDepart = false;
                 KListControl1.Clear();
                 foreach (IKListItem i in resultsArrivee)
                 {
@@ -159,6 +160,7 @@ namespace fr.talvatec.transit.forms
             else
             {
                 lastQuery = input;
+                modeDepart = true;
                 KListControl1.Clear();
                 foreach (IKListItem i in resultsDepart)
                 {
@@ -484,7 +486,8 @@ namespace fr.talvatec.transit.forms
         {
             StringReader strReaderSvg = new StringReader(Properties.Resources.gares);
             XmlReader reader = new XmlTextReader(strReaderSvg);
-            gares = new List<GareListItem>();
+            // Filled aside and published whole, so a filter pass never sees a part of the list.
+            List<GareListItem> list = new List<GareListItem>();
             GareListItem e = null;
             while (reader.Read())
             {
@@ -493,7 +496,7 @@ namespace fr.talvatec.transit.forms
                     if (reader.Name.Equals("gare"))
                     {
                         e = new GareListItem();
-                        gares.Add(e);
+                        list.Add(e);
                     }
                     else if (e != null)
                     {
@@ -521,6 +524,7 @@ namespace fr.talvatec.transit.forms
             }
 
             reader.Close();
+            gares = list;
 		}
 
         private void MenuQuit_Click(object sender, System.EventArgs e)

@@ -131,7 +131,8 @@ namespace fr.talvatec.transit.utils {
                 bmpManilaGfx = Graphics.FromImage(bmpManila);
                 Color borderColor = Color.FromArgb(0xD6D3D6);
                 GlossFill(bmpManilaGfx, Color.SlateGray, width, height);
-                bmpManilaGfx.DrawRectangle(new Pen(borderColor, 1), new Rectangle(0, 0, width - 1, height - 1));
+                using (Pen pen = new Pen(borderColor, 1))
+                    bmpManilaGfx.DrawRectangle(pen, new Rectangle(0, 0, width - 1, height - 1));
             }
             return bmpManila;
         }
@@ -158,8 +159,7 @@ namespace fr.talvatec.transit.utils {
 
         /// <summary>
         /// The top half is a gradient from white to the brightened colour, and the bottom half is
-        /// solid colour. With an odd height, for example 25, both halves are 12 rows, so the last
-        /// row is left unpainted.
+        /// solid colour. With an odd height, for example 25, the bottom half takes the extra row.
         /// </summary>
         public static void GlossFill(Graphics g, Color color, int width, int height) {
             color = Color.FromArgb(255, color);
@@ -171,10 +171,12 @@ namespace fr.talvatec.transit.utils {
                 brighterColor,
                 GradientFill.FillDirection.TopToBottom
             );
+            SolidBrush brush = new SolidBrush(color);
             g.FillRectangle(
-                new SolidBrush(color),
-                new Rectangle(0, height / 2, width, height / 2)
+                brush,
+                new Rectangle(0, height / 2, width, height - height / 2)
             );
+            brush.Dispose();
         }
 
     }

@@ -31,7 +31,7 @@ namespace fr.talvatec.transit.utils {
 
             // Interrogation de la base :
             WebRequest request = WebRequest.Create(Query);
-            WebResponse response;
+            WebResponse response = null;
 
             StreamReader responseReader;
             string strResponse;
@@ -54,6 +54,8 @@ namespace fr.talvatec.transit.utils {
                 responseReader.Close();
                 response.Close();
             } catch (WebException e) {
+                if (response != null)
+                    response.Close();
                 fireProcessingDone(this, null, false, "La requête n'a pas abouti : \n" + e.Message, null, ResultType.Invalid);
                 return;
             }

@@ -444,7 +444,8 @@ namespace fr.talvatec.transit.utils
                     }
 
                     pos = response.IndexOf("<a href", pos);
-                    pos = response.IndexOf("\">", pos);
+                    if (pos != -1)
+                        pos = response.IndexOf("\">", pos);
                 }
 
             }
