@@ -51,7 +51,7 @@ namespace fr.talvatec.transit.controls
                 // user cannot start a second search meanwhile.
                 Program.fMain.SetText(Text);
                 Program.fMain.lockApp();
-                Program.fMain.SetStatus("Recherche en cours...");
+                Program.fMain.SetStatus(Properties.Resources.STATUS_SEARCHING);
                 InputProcessor validator = new InputProcessor();
                 // The town Id is appended as the villedepart parameter of the station query.
                 validator.Query = Program.UrlPathGareDepart + "villedepart=" + Id;

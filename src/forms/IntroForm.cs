@@ -103,7 +103,7 @@ namespace fr.talvatec.transit.forms
 			// A working area over 480 px in either dimension selects the large layout and
 			// background. PanelCentre_Resize also reads Program.LargeScreen.
 			Rectangle s = Screen.PrimaryScreen.WorkingArea;
-			if(s.Height > 480 || Screen.PrimaryScreen.WorkingArea.Width > 480)
+			if(s.Height > 480 || s.Width > 480)
 			{
 				Program.LargeScreen = true;
 				bgPictureBox.Image = Resources.bg_800;
@@ -561,7 +561,7 @@ namespace fr.talvatec.transit.forms
 			// Settings are saved before the window is minimized, so state is on disk even if the
 			// process is ended while in the background.
 			SaveConfiguration();
-			CoreHelper.ShowWindow(Handle, 6);
+			CoreHelper.ShowWindow(Handle, CoreHelper.SW_MINIMIZED);
 		}
 		
 		protected override void Dispose(bool disposing)

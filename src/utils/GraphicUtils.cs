@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using fr.talvatec.transit.enums;
 
 namespace fr.talvatec.transit.utils {
     /// <summary>
@@ -37,9 +38,9 @@ namespace fr.talvatec.transit.utils {
                 // belong together.
                 bmpLight = new Bitmap(width, height);
                 bmpLightGfx = Graphics.FromImage(bmpLight);
-                // FromArgb(int) reads the top byte as alpha. This literal leaves that byte at
+                // FromArgb(int) reads the top byte as alpha. This value leaves that byte at
                 // zero, so GlossFill makes the colour opaque.
-                Color color = Color.FromArgb(0xB3BE5A);
+                Color color = Color.FromArgb((int)Colors.LIGHT_2);
                 GlossFill(bmpLightGfx, color, width, height);
             }
             return bmpLight;
@@ -62,7 +63,7 @@ namespace fr.talvatec.transit.utils {
                 DisposeLightErrorFill();
                 bmpLightError = new Bitmap(width, height);
                 bmpLightErrorGfx = Graphics.FromImage(bmpLightError);
-                Color color = Color.FromArgb(0xE87474);
+                Color color = Color.FromArgb((int)Colors.LIGHT_2_ERROR);
                 GlossFill(bmpLightErrorGfx, color, width, height);
             }
             return bmpLightError;
@@ -84,7 +85,7 @@ namespace fr.talvatec.transit.utils {
                 DisposeDarkFill();
                 bmpDark = new Bitmap(width, height);
                 bmpDarkGfx = Graphics.FromImage(bmpDark);
-                Color color = Color.FromArgb(0x94C949);
+                Color color = Color.FromArgb((int)Colors.DARK_2);
                 GlossFill(bmpDarkGfx, color, width, height);
             }
             return bmpDark;
@@ -106,7 +107,7 @@ namespace fr.talvatec.transit.utils {
                 DisposeDarkErrorFill();
                 bmpDarkError = new Bitmap(width, height);
                 bmpDarkErrorGfx = Graphics.FromImage(bmpDarkError);
-                Color color = Color.FromArgb(0x9C4646);
+                Color color = Color.FromArgb((int)Colors.DARK_2_ERROR);
                 GlossFill(bmpDarkErrorGfx, color, width, height);
             }
             return bmpDarkError;
@@ -129,7 +130,7 @@ namespace fr.talvatec.transit.utils {
                 DisposeManilaFill();
                 bmpManila = new Bitmap(width, height);
                 bmpManilaGfx = Graphics.FromImage(bmpManila);
-                Color borderColor = Color.FromArgb(0xD6D3D6);
+                Color borderColor = Color.FromArgb((int)Colors.BUTTON_2);
                 GlossFill(bmpManilaGfx, Color.SlateGray, width, height);
                 using (Pen pen = new Pen(borderColor, 1))
                     bmpManilaGfx.DrawRectangle(pen, new Rectangle(0, 0, width - 1, height - 1));
