@@ -138,7 +138,7 @@ namespace fr.talvatec.transit.forms
                 }
                 // The header is rebuilt from the station name left in the text box after a board
                 // was shown.
-                Header.Text = Header.Text = textBoxVille.Text + " - " + Properties.Resources.HEADER_TRAINS_ARRIVEE;
+                Header.Text = textBoxVille.Text + " - " + Properties.Resources.HEADER_TRAINS_ARRIVEE;
             }
         }
 
@@ -166,7 +166,7 @@ namespace fr.talvatec.transit.forms
                 {
                     KListControl1.AddItem(i);
                 }
-                Header.Text = Header.Text = textBoxVille.Text + " - " + Properties.Resources.HEADER_TRAINS_DEPART;
+                Header.Text = textBoxVille.Text + " - " + Properties.Resources.HEADER_TRAINS_DEPART;
             }
         }
 
@@ -314,8 +314,8 @@ namespace fr.talvatec.transit.forms
 		// any control.
 		if (this.InvokeRequired)
 		{
-			EndGaresUpdateDelegate ceud = new EndGaresUpdateDelegate(EndGaresUpdate);
-            this.BeginInvoke(ceud, new object[] { filter});
+			EndGaresUpdateDelegate callback = new EndGaresUpdateDelegate(EndGaresUpdate);
+            this.BeginInvoke(callback, new object[] { filter});
         }
 		else
 		{
@@ -410,8 +410,8 @@ namespace fr.talvatec.transit.forms
     {
     	if (this.InvokeRequired)
 		{
-			EndQueryDelegate ceud = new EndQueryDelegate(endQuery);
-            this.BeginInvoke(ceud, new object[] { processor, headerText, hideInput, errorMessage, results, resultsType});
+			EndQueryDelegate callback = new EndQueryDelegate(endQuery);
+            this.BeginInvoke(callback, new object[] { processor, headerText, hideInput, errorMessage, results, resultsType});
         }
 		else
 		{
@@ -561,7 +561,7 @@ namespace fr.talvatec.transit.forms
             }
         }
 
-        private void menuItemTrainsiliens_Click(object sender, EventArgs e)
+        private void menuItemTransiliens_Click(object sender, EventArgs e)
         {
             menuItemTransiliens.Checked = !menuItemTransiliens.Checked;
             Program.ShowTransiliens = menuItemTransiliens.Checked;
@@ -636,7 +636,7 @@ namespace fr.talvatec.transit.forms
             // 
             this.menuItemTransiliens.Checked = true;
             this.menuItemTransiliens.Text = "Transiliens";
-            this.menuItemTransiliens.Click += new System.EventHandler(this.menuItemTrainsiliens_Click);
+            this.menuItemTransiliens.Click += new System.EventHandler(this.menuItemTransiliens_Click);
             // 
             // menuItemTrains
             // 

@@ -291,8 +291,8 @@ namespace fr.talvatec.transit.utils
                     // it is read but not used.
                     pos = response.IndexOf(">", pos) + 1;
                     lastPos = response.IndexOf("</td>", pos);
-                    String something = response.Substring(pos, lastPos - pos);
-                    something = something.Replace("&nbsp;", " ");
+                    String cellText = response.Substring(pos, lastPos - pos);
+                    cellText = cellText.Replace("&nbsp;", " ");
 
                     if (codeDetection.StartsWith("tvs_tr"))
                     {
@@ -307,44 +307,44 @@ namespace fr.talvatec.transit.utils
                     }
                     else if (codeDetection.StartsWith("tvs_td_numero"))
                     {
-                        currentItem.Train = "Train n°" + something;
+                        currentItem.Train = "Train n°" + cellText;
                     }
                     else if (codeDetection.StartsWith("tvs_td_heure"))
                     {
-                        currentItem.Temps = something.Replace("<abbr title=\"Heure\">", "").Replace("</abbr>", "");
+                        currentItem.Temps = cellText.Replace("<abbr title=\"Heure\">", "").Replace("</abbr>", "");
                     }
                     else if (codeDetection.StartsWith("tvs_td_originedestination"))
                     {
-                        currentItem.Text = something;
+                        currentItem.Text = cellText;
                     }
                     else if (codeDetection.StartsWith("tvs_td_situation"))
                     {
-                        something = something.Replace("<abbr title=\"minute\">", "").Replace("<abbr title=\"heure\">", "").Replace("</abbr>", "");
+                        cellText = cellText.Replace("<abbr title=\"minute\">", "").Replace("<abbr title=\"heure\">", "").Replace("</abbr>", "");
                         // A delay that is empty once its abbr tags are stripped is stored as null,
                         // not as an empty string.
-                        if (something.Length == 0)
+                        if (cellText.Length == 0)
                         {
                             currentItem.Retard = null;
                         }
                         else
                         {
-                            currentItem.Retard = something;
+                            currentItem.Retard = cellText;
                         }
                     }
                     else if (codeDetection.StartsWith("tvs_td_voie"))
                     {
-                        something = something.Replace("<div class=\" tvs_td_voie_\">", "").Replace("</div>", "");
-                        something = something.Replace("<div class=\" tvs_td_voie_bleue\">", "");
-                        something = something.Replace("<div class=\" tvs_td_voie_jaune\">", "");
+                        cellText = cellText.Replace("<div class=\" tvs_td_voie_\">", "").Replace("</div>", "");
+                        cellText = cellText.Replace("<div class=\" tvs_td_voie_bleue\">", "");
+                        cellText = cellText.Replace("<div class=\" tvs_td_voie_jaune\">", "");
                         // A whitespace-only platform becomes "-"; otherwise the untrimmed text
                         // gets the "Voie " prefix.
-                        if (something.Trim().Length == 0)
+                        if (cellText.Trim().Length == 0)
                         {
                             currentItem.Quai = "-";
                         }
                         else
                         {
-                            currentItem.Quai = "Voie " + something;
+                            currentItem.Quai = "Voie " + cellText;
                         }
                     }
                     // Searching from just past the ">" finds the next marker, so each marker is
@@ -484,7 +484,7 @@ namespace fr.talvatec.transit.utils
                 foreach (ResultListItem item in results.Results)
                 {
                     //We found a match! Take it!
-                    if (((ResultListItem)item).Train.Equals(Train))
+                    if (item.Train.Equals(Train))
                     {
                         //FOUND A TRAIN LIKE THAT
                         foundTrains.Add(item);
@@ -559,7 +559,7 @@ namespace fr.talvatec.transit.utils
             }
             else
             {
-                //Contains something else that we need to determine and parse
+                //Contains cellText else that we need to determine and parse
                 if (response.Contains("div class=\"trainTransilien\""))
                 {
                     //The train is a transilien
