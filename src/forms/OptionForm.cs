@@ -116,7 +116,7 @@ namespace fr.talvatec.transit.forms {
         /// 400x240 gives 400 &gt; 384, so the one-line text is used.
         /// </summary>
         private void OptionForm_Resize(object sender, EventArgs e) {
-            if (((double)Width) > ((double)Height) * 1.6) {
+            if (Width > Height * 1.6) {
                 itemConfirmerFavoris.SecondaryText = "Active/désactive la confirmation à l'ouverture des favoris";
                 itemAfficherTransiliens.SecondaryText = "Affiche/masque les gares Transiliens (et certains RER)";
             } else {
