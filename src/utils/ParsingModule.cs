@@ -559,7 +559,7 @@ namespace fr.talvatec.transit.utils
             }
             else
             {
-                //Contains cellText else that we need to determine and parse
+                //Contains something else that we need to determine and parse
                 if (response.Contains("div class=\"trainTransilien\""))
                 {
                     //The train is a transilien
